@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Trigger zone that sends the player to scene s2.
+/// </summary>
+public class scenechange4 : MonoBehaviour {
+	public GameObject wait;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	//change scenes using ontriggerenter
+	public void OnTriggerEnter(Collider coll){
+		Debug.Log ("Scenechange collider enter");
+		// Only colliders tagged Player start the load.
+		if(coll.gameObject.tag=="Player"){
+
+
+			wait.SetActive (true);
+			StartCoroutine (LoadNewScene());
+			
+		}
+	}
+	public IEnumerator LoadNewScene ()
+	{
+		AsyncOperation async = SceneManager.LoadSceneAsync("s2");
+		async.allowSceneActivation = false;
+		
+		while(!async.isDone){
+
+			// With activation off, progress stops at 0.9, so reaching it means s2 can activate.
+			if (async.progress == 0.9f)
+			{
+				async.allowSceneActivation = true;
+			}
+			yield return null;
+		}
+		
+	}
+}
