@@ -41,8 +41,8 @@ private BannerView bannerView;
 	}
 	public void Exit()
 	{
-		Application.Quit ();
 		interstitial.Show ();
+		Application.Quit ();
 	}
 	public void LoadScene ()
 	{

@@ -56,11 +56,11 @@ public class GameTests
 	}
 
 	[Fact]
-	public void ExitQuitsAndShowsTheInterstitial()
+	public void ExitShowsTheInterstitialThenQuits()
 	{
 		Play("Test_menu", "wait 0.02", "click exit");
 		Assert.True(UnityEngine.Engine.Quit);
-		Assert.Equal(new[] { "[0.02] interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shown" }, Lines("interstitial"));
+		Assert.Equal(new[] { "[0.02] interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shown", "[0.02] Quit" }, Lines("[0.02]"));
 	}
 
 	[Fact]
