@@ -21,6 +21,10 @@ public class bannerad1 : MonoBehaviour {
 		bannerView.Show ();
 	
 	}
+	// Removes the native banner when the scene unloads, so a reload doesn't leave one behind.
+	void OnDestroy () {
+		bannerView.Destroy ();
+	}
 	private void RequestBanner()
 	{
 		string adUnitId = "YOUR_BANNER_AD_UNIT_ID";

@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in, which can't be had here: not the plug-in, only the members that the
-// game's scripts call. No network: an ad loads at once, and showing it prints a line, as the engine stand-in does.
+// game's scripts call. No network: an ad loads at once, and showing it or destroying a banner prints a line, as the
+// engine stand-in does.
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -59,6 +60,12 @@ namespace GoogleMobileAds.Api
 				shown = true;
 				Engine.Print($"banner {adUnitId} shown at {position}");
 			}
+		}
+
+		public void Destroy()
+		{
+			loaded = shown = false;
+			Engine.Print($"banner {adUnitId} destroyed");
 		}
 	}
 }

@@ -36,7 +36,7 @@ namespace UnityEngine
 			Scenes[scene]();
 		}
 
-		/// <summary>Each frame: Start once, FixedUpdate, Update, the coroutines that are due, then scene loads.</summary>
+		/// <summary>Each frame: Start once, FixedUpdate, Update, the coroutines that are due, then scene loads (OnDestroy to the scene left).</summary>
 		public static void Run(float seconds)
 		{
 			for (int n = (int)Math.Round(seconds * 50); n > 0; n--, Frames++)
@@ -61,6 +61,7 @@ namespace UnityEngine
 						Loads.Remove(load);
 						load.progress = 1;
 						load.isDone = true;
+						behaviours.ForEach(b => Call(b, "OnDestroy"));
 						Load(load.scene);
 					}
 					else
