@@ -23,7 +23,7 @@ public class scrpt : MonoBehaviour {
 		RequestInterstitial ();
 
 		// Splash timeline: logo at 0 s, presenter text at 2 s, title at 3 s, menu at 6 s.
-		StartCoroutine (Updateads (3f));
+		StartCoroutine (ShowIntro (3f));
 	}
 	
 	// Update is called once per frame
@@ -34,7 +34,7 @@ public class scrpt : MonoBehaviour {
 	/// Swaps the splash items for the menu after the delay, then shows the interstitial requested
 	/// in Start.
 	/// </summary>
-	IEnumerator Updatelogo(float timedelay){
+	IEnumerator ShowMenu(float timedelay){
 		
 		yield return new WaitForSeconds(timedelay);
 		Debug.Log ("3 seconds down");
@@ -55,14 +55,14 @@ public class scrpt : MonoBehaviour {
 	}
 
 
-	IEnumerator Updateads(float timedelay){
+	IEnumerator ShowIntro(float timedelay){
 
 		logo_pd.SetActive (true);
 		yield return new WaitForSeconds(2f);
 		present.SetActive (true);
 		yield return new WaitForSeconds(1f);
 		game_name.SetActive (true);
-		StartCoroutine (Updatelogo (3f));
+		StartCoroutine (ShowMenu (3f));
 		
 	}
 	private void RequestInterstitial()
